@@ -145,9 +145,8 @@ public static class Map {
         dic.Add("29",map29 );
         dic.Add("30",map30 );
 
-        // Negative floors keep the minus sign, so "-1" maps to mapUN01. ToFloor refuses targets
-        // below minFloor (0), so these keys are reached only by passing them to CreateMap or
-        // GetMap directly.
+        // Negative floors keep the minus sign, so "-1" maps to mapUN01. ToFloor reaches them once
+        // UIManager has set minFloor to -30 for a hero whose max floor is below ground.
         dic.Add("-1", mapUN01);
         dic.Add("-2", mapUN02);
         dic.Add("-3", mapUN03);
@@ -285,8 +284,8 @@ public static class Map {
     /// </summary>
     static GameObject mapgm = null;
     /// <summary>
-    /// Lowest floor ToFloor accepts. With 0 here, none of the negative grids can be entered through
-    /// ToFloor.
+    /// Lowest floor ToFloor accepts. UIManager sets it with maxFloor from the sign of the player's
+    /// max floor: 0 to 30 above ground, -30 to -1 below.
     /// </summary>
     public static int minFloor = 0;//最底层
     /// <summary>
@@ -798,8 +797,7 @@ public static class Map {
             birthCode = "203";
         }
         string showText = string.Empty;
-        // Targets below minFloor (0) are refused with a tip, which with the current value includes
-        // every negative floor.
+        // Targets outside minFloor to maxFloor are refused with a tip.
         if (to < minFloor) {
             showText = "已经在最底层了";
         } else if (to> maxFloor&&toFloor!= shilaimuzhijia&&toFloor!=kuloujianyu) {
@@ -831,6 +829,7 @@ public static class Map {
             // filled.
             UIManager.manager.UpdateUI();
         }
+        UIManager.manager.ShowUITip(showText);
     }
 
     #region 小地图

@@ -447,6 +447,7 @@ public class MoveFuntion : MonoBehaviour {
     private void Win(Monster mo) {
         player.ChangeGold(int.Parse(mo.gold));
         player.ChangeEXP(int.Parse(mo.exp), this);
+        if (mo.Boss()) player.BossMagicCoin();
         string str = "";
         if (mo.attribute.Contains("腐蚀")) {
             player.ChangeEffct(-1);

@@ -737,7 +737,7 @@ public class Player
         }
         Debug.Log(num1);
         int bb = UnityEngine.Random.Range(0, num1 * 10);
-        string mb = PassCode.DecryptDES(PlayerPrefs.GetString("BOSSBOSS"), string.Empty);
+        string mb = PassCode.DecryptDES(PlayerPrefs.GetString("BOSSBOSS"), "BOSSBOSS");
         if(!string.IsNullOrEmpty(mb))
         {
             bb = int.Parse(mb);

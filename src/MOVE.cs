@@ -1,0 +1,10 @@
+/// <summary>
+/// 移动方向
+/// </summary>
+public enum MOVE
+{
+    UP,
+    DOWN,
+    LEFT,
+    RIGHT
+}
