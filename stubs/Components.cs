@@ -131,11 +131,9 @@ namespace UnityEngine
     {
         public RuntimeAnimatorController runtimeAnimatorController;
         public string state;
-        readonly System.Collections.Generic.Dictionary<string, bool> bools = new System.Collections.Generic.Dictionary<string, bool>();
+        public readonly System.Collections.Generic.Dictionary<string, bool> parameters = new System.Collections.Generic.Dictionary<string, bool>();
 
-        public void SetBool(string name, bool value) { bools[name] = value; }
-
-        public bool GetBool(string name) { return bools.TryGetValue(name, out bool value) && value; }
+        public void SetBool(string name, bool value) { parameters[name] = value; }
 
         public void Play(string stateName) { state = stateName; }
     }

@@ -354,7 +354,7 @@ public class JobTests
         s.Run("wait 299");
         string shown = s.Run("wait 2");
         Assert.Contains("ADAnimation/Image shown", shown);
-        Assert.True(Play.Game.canvas.Find("ADAnimation").GetComponent<Animator>().GetBool("Start"));
+        Assert.True(Play.Game.canvas.Find("ADAnimation").GetComponent<Animator>().parameters["Start"]);
         Assert.Contains("ADAnimation/Image hidden", s.Run("wait 15"));
         Assert.Contains("Advertisement.Show()", s.Run("call UnityADManager UnityADManager ShowAD"));
         Assert.False(Play.Game.canvas.Find("AdViewDemo").GetComponent<AdViewDemo>().enabled);
