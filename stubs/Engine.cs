@@ -227,8 +227,6 @@ namespace UnityEngine
 
         public bool allowSceneActivation { get; set; }
 
-        public bool isDone { get; private set; }
-
         internal AsyncOperation(string scene)
         {
             this.scene = scene;
@@ -242,7 +240,6 @@ namespace UnityEngine
             if (progress >= 0.9f && allowSceneActivation)
             {
                 progress = 1f;
-                isDone = true;
                 EngineLoop.loads.Remove(this);
                 EngineLoop.RequestedScene = scene;
             }

@@ -81,7 +81,7 @@ namespace UnityEngine
             endOfFrame = true;
             foreach (Coroutine c in coroutines.ToArray())
             {
-                if (c.wait is WaitForEndOfFrame && c.frame < frame + 1 && !c.done) Step(c);
+                if (c.wait is WaitForEndOfFrame && c.frame <= frame && !c.done) Step(c);
             }
             endOfFrame = false;
             foreach (AsyncOperation load in loads.ToArray()) load.Advance();
@@ -336,8 +336,6 @@ namespace UnityEngine
         {
             if (done || wait is WaitForEndOfFrame || frame >= currentFrame) return false;
             if (wait is WaitForSeconds w) return now - since >= w.seconds - 1e-4f;
-            if (wait is Coroutine other) return other.done;
-            if (wait is AsyncOperation op) return op.isDone;
             return true;
         }
     }
