@@ -95,5 +95,6 @@ public class OpeningAnimation : MonoBehaviour {
         UIManager.manager.canvas.Find("Star/FirstChapter").gameObject.SetActive(true);
         yield return new WaitForSeconds(3f);
         Debug.Log("进入游戏");
+        UIManager.manager.FirstEnterGame(true);
     }
 }

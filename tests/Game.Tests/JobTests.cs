@@ -298,11 +298,10 @@ public class JobTests
         string sure = s.Run("click Star/SelectionDifficulty/Sure");
         Assert.Contains("当前的难度为：地狱4", sure);
         Assert.Contains("Star/FirstChapter shown", sure);
-        Assert.Equal("LV4", Play.Game.dl);
-        s.Run("call SaveFile GameObject SetActive True");
-        s.Run("click \"SaveFile/Scroll View/Viewport/Content/Reset\"");
-        s.Run("click \"SaveFile/Scroll View/Viewport/Content/Reset\"");
-        Assert.Equal("10", Play.Hero.GetAttack());
+        string entered = s.Run("wait 3.1");
+        Assert.Contains("PlayScene/Show/RoleInformation/Difficulty: LV4", entered);
+        Assert.Contains("PlayScene/Show/RoleInformation/Attack: 10", entered);
+        Assert.Contains("floor 0, hero at 12 7", s.Run("map"));
         Assert.Equal("0", Play.Hero.GetYellowKey());
     }
 
