@@ -42,6 +42,7 @@ public class FloorJump : MonoBehaviour
             else
             {
                 slot = trans.GetChild(i - 1).gameObject;
+                slot.SetActive(true);
             }
             Button button = slot.GetComponent<Button>();
             // Clear the reused slot's old handler so one click never jumps to two floors.

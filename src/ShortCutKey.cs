@@ -35,6 +35,7 @@ public class ShortCutKey : MonoBehaviour
             GameObject go = canvas.Find("FloorJump").gameObject;
             if (go.activeSelf)
             {
+                MoveFuntion.isMove = true;
                 go.SetActive(false);
             }
             else

@@ -230,6 +230,15 @@ public class JobTests
         string opened = s.Run("key g");
         Assert.Contains("FloorJump shown", opened);
         Assert.Contains("FloorJump/Function/Floor(Clone)/Text: 3", opened);
+        s.Run("key g");
+        s.Run("key d");
+        Assert.Equal("4", Play.HeroCell.y);
+        Play.Hero.maxFloor = "2";
+        s.Run("key g");
+        s.Run("key g");
+        Play.Hero.maxFloor = "3";
+        s.Run("key g");
+        Assert.True(Play.Game.canvas.Find("FloorJump/Function").GetChild(2).gameObject.activeSelf);
         s.Run("click FloorJump/Function/Floor(Clone):2");
         Assert.Equal("2", Play.Hero.GetFloor(false));
         Assert.False(Play.Game.canvas.Find("FloorJump").gameObject.activeSelf);
