@@ -30,6 +30,7 @@ public partial class Session
     {
         EngineLoop.Clear();
         printed.Clear();
+        shownTexts.Clear();
         Scene = scene;
         output.Add("scene " + scene);
         building = true;

@@ -16,6 +16,8 @@ public partial class Session
     static Session current;
     readonly List<string> output = new List<string>();
     readonly Dictionary<Component, string> printed = new Dictionary<Component, string>();
+    /// <summary>Texts of objects shown in this frame: printed once it has run.</summary>
+    readonly List<Component> shownTexts = new List<Component>();
     int taken;
     bool building;
     /// <summary>The object paths are written under (the canvas in Star); null: root objects' names.</summary>
@@ -121,11 +123,15 @@ public partial class Session
     void Frame()
     {
         EngineLoop.Frame();
+        Component[] shown = shownTexts.ToArray();
+        shownTexts.Clear();
+        foreach (Component c in shown) OnTextSet(c, TextOf(c));
         if (EngineLoop.RequestedScene != null)
         {
             string scene = EngineLoop.RequestedScene;
             EngineLoop.RequestedScene = null;
             Load(scene);
+            Frame();
         }
     }
 
@@ -325,15 +331,15 @@ public partial class Session
         output.Add(path + (value ? " shown" : " hidden"));
         foreach (Component c in go.GetComponentsInChildren<Behaviour>(true).Where(c => c is Text || c is TextMeshProUGUI))
         {
-            if (value) OnTextSet(c, TextOf(c));
-            else printed.Remove(c);
+            printed.Remove(c);
+            if (value && !shownTexts.Contains(c)) shownTexts.Add(c);
         }
     }
 
     void OnTextSet(Component c, string text)
     {
         string path = building ? null : PathOf(c.gameObject);
-        if (path == null || !c.gameObject.activeInHierarchy || string.IsNullOrEmpty(text) && !printed.ContainsKey(c)) return;
+        if (path == null || shownTexts.Contains(c) || !c.gameObject.activeInHierarchy || string.IsNullOrEmpty(text) && !printed.ContainsKey(c)) return;
         if (printed.TryGetValue(c, out string last) && last == text) return;
         printed[c] = text;
         output.Add((path.Length == 0 ? c.name : path) + ": " + text);
