@@ -61,8 +61,8 @@ public class Astar : MonoBehaviour
             {
                 // The route always starts at grid cell (1,1), a "232" cell that is not blocked.
                 pm.SetStart(1, 1);
-                // end is filled only while end.x is 0. After the first click, later clicks reuse
-                // that target.
+                // end is filled only while end.x is 0, and is cleared once the target is set, so each
+                // click sets its own target.
                 if (end.x == 0 )
                 {
                     // World x becomes grid X and world z becomes grid Y. The int cast truncates,
@@ -72,6 +72,7 @@ public class Astar : MonoBehaviour
                 }
                 Instantiate(cube, new Vector3(end.x, 0, end.y), Quaternion.identity);
                 pm.SetTarget((int)end.x, (int)end.y);
+                end = new Vector2();
                 StartCoroutine(FindPath());
             }
         }

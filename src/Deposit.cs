@@ -68,10 +68,12 @@ public class Deposit : MonoBehaviour
     void SaveRead(bool save)
     {
         Player player = UIManager.manager.player;
-        // Text that is not a number leaves the amount at 0, so the transfer changes nothing.
+        // Text that is not a number, or a negative one, leaves the amount at 0, so the transfer
+        // changes nothing.
         int num2 = 0;
         string input = transform.Find("SaveInput").GetComponent<InputField>().text;
         int.TryParse(input, out num2);
+        if (num2 < 0) num2 = 0;
 
         // Every branch checks the source before changing anything, so a failed check leaves both
         // values as they were.

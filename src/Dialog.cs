@@ -95,6 +95,8 @@ public class Dialog : MonoBehaviour
         check = call[0];
         // Remove takes the first equal string, and that is index 0 here.
         call.Remove(check);
+        // The events below are keyed by the line as written, before the name is filled in.
+        string line = check;
         bool use = false;
         // The placeholder speaker is replaced with the player's name, and the player's own
         // portrait is used.
@@ -232,7 +234,7 @@ public class Dialog : MonoBehaviour
         head.sprite = uim.GetSprite(headData);
 
         //这里设置一个回调 用来做NPC相关的事件
-        switch (check)
+        switch (line)
         {
             case "[RNN]快去领取属于你的奖励吧!":
                 WaitWin();
@@ -557,6 +559,7 @@ public class Dialog : MonoBehaviour
     {
         Monster mm = UIManager.manager.GetMonster("4", "12");
         mm = GameObject.Instantiate<Monster>(mm);
+        Destroy(mm.gameObject);
         mm = UIManager.manager.GetMonster("3", "11");
         mm = GameObject.Instantiate<Monster>(mm);
         mm.gameObject.SetActive(true);

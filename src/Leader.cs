@@ -3,7 +3,7 @@ using System.IO;
 
 public class Leader : MonoBehaviour
 {
-    string path = @"E:\ANEWnight\NightBringerAD\NightBringer\Assets\Resources\TextData\DialogTXT.txt";
+    string path { get { return Application.dataPath + "/Resources/TextData/DialogTXT.txt"; } }
 
     public void Write(string s)
     {

@@ -121,9 +121,9 @@ public class Monster : MonoBehaviour
         }
         if (int.Parse(life) > 0)
         {
-            if (attribute == "None")
+            if (attribute == "None" || attribute == "普通")
             {
-                ch = string.Empty;
+                ch = ch.Replace("[普通]", string.Empty);
             }
             ch += "[重生LV" + life + "]";
         }
@@ -162,7 +162,7 @@ public class Monster : MonoBehaviour
 
         // The label width is 16 units per digit. For example, a damage of 245 has 3 digits, so the
         // width is 48. Text that is not a number, such as "???", falls back to 3 digits. Values of
-        // 1,000,000 or more keep the parsed number itself as l, which makes the label very wide.
+        // 1,000,000 or more count their digits.
         if (int.TryParse(str, out l))
         {
             if (l < 10)
@@ -188,6 +188,10 @@ public class Monster : MonoBehaviour
             else if (l < 1000000)
             {
                 l = 6;
+            }
+            else
+            {
+                l = str.Length;
             }
         }
         else
@@ -226,9 +230,9 @@ public class Monster : MonoBehaviour
             GetComponent<SpriteRenderer>().enabled = true;
         }
         yield return new WaitForSeconds(0.5f);
-        // nowEnable is normally true, so the object is deactivated. OrganDoor19_1 clears it first,
-        // which leaves the object active here, and then deactivates it itself after its own 2 s
-        // wait.
+        // nowEnable is normally true, so the object is deactivated. OrganDoor19_1 and
+        // OrganDoor20_2 clear it first, which leaves the object active here, and then deactivate it
+        // themselves after their own waits.
         gameObject.SetActive(!nowEnable);
         MoveFuntion.isMove = true;
 
@@ -244,8 +248,8 @@ public class Monster : MonoBehaviour
         int monsterDefence = int.Parse(defence);
         int monsterAttack = int.Parse(attack);
         int monsterHP = int.Parse(hp);
-        int playerDefence = int.Parse(player.GetDefence());
-        int playerAttack = int.Parse(player.GetAttack()) * int.Parse(player.GetDoubleHit());
+        int playerDefence = int.Parse(player.GetDefence() ?? player.defence);
+        int playerAttack = int.Parse(player.GetAttack() ?? player.attack) * int.Parse(player.GetDoubleHit());
         int playerHitNumber = 0;
         int strongHP = 0;
         int monsterDoubleHit = int.Parse(doubleHit);
@@ -326,8 +330,8 @@ public class Monster : MonoBehaviour
             //如果怪物攻击低于玩家魔防或防御
             if (monsterAttack < playerDefence)
             {
-                hitDamage = 0;
-                returnStr = "0";
+                hitDamage = strongHP;
+                returnStr = strongHP + string.Empty;
             }
             else
             {
@@ -771,9 +775,7 @@ public class Monster : MonoBehaviour
         else if (identity.Equal("-6", "740", "10", "7"))
         {
             UIManager.manager.AddJson("-674096");
-            // This guard records a key but then runs the -3 floor check, so it never takes part in
-            // the OrganDoorUN6_1 group check.
-            StartCoroutine(OrganDoorUN3_1());
+            StartCoroutine(OrganDoorUN6_1());
         }//地下6层
         else if (identity.Equal("-6", "740", "11", "7"))
         {
@@ -1228,10 +1230,11 @@ public class Monster : MonoBehaviour
             yield return new WaitForSeconds(0.3f);
             p = UIManager.manager.GetProp("8", "7");
             // The prop's sprite is replaced by copying it from a hidden copy of object "209". That
-            // copy stays in the scene, inactive.
+            // copy is removed once the sprite is read.
             var pgame=Instantiate(UIManager.manager.GetGameObject("209"));
             pgame.SetActive(false);
             p.GetComponent<SpriteRenderer>().sprite = pgame.GetComponent<SpriteRenderer>().sprite;
+            Destroy(pgame);
             p.isUse = true;
             p.gameObject.SetActive(true);
         }
@@ -1284,12 +1287,15 @@ public class Monster : MonoBehaviour
     /// <returns></returns>
     private IEnumerator OrganDoor20_2()
     {
+        // Keeps Die from hiding this object before the title is given, as OrganDoor19_1 does.
+        nowEnable = false;
         yield return new WaitForSeconds(0.3f);
         p = UIManager.manager.GetProp("3", "7");
         p.SetUse();
         yield return new WaitForSeconds(0.3f);
 
         UIManager.manager.player.ChangeTitle("小有名气");
+        gameObject.SetActive(false);
     }
     private IEnumerator OrganDoor22_1()
     {

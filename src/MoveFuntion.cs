@@ -177,9 +177,9 @@ public class MoveFuntion : MonoBehaviour {
                 // Builds a fresh path mesh from the current map on every tap; the outer list index
                 // is used as x and the inner as y.
                 List<List<string>> in_list = Map.GetMap(null);
-                int y = in_list.Count;
+                int y = in_list [0].Count;
 
-                int x = in_list [0].Count;
+                int x = in_list.Count;
                 pm = new PathFindingMesh(x, y);
                 {
                     int value;
@@ -430,9 +430,9 @@ public class MoveFuntion : MonoBehaviour {
             }
             else {
                 if (player.ChangeHP(-mo_attack)) {
-                    Win(mo);
-                    // Reports victory only after the final round with HP still above zero.
+                    // Wins and reports victory only after the final round with HP still above zero.
                     if (i == mo_life && int.Parse(player.GetHP()) > 0) {
+                        Win(mo);
                         return true;
                     }
                 }

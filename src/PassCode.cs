@@ -16,7 +16,7 @@ public class PassCode
     /// </summary>
     /// <param name="encryptString">要加密的文字</param>
     /// <param name="encryptKey">加密密钥</param>
-    /// <returns>加密后的base64字符串</returns>
+    /// <returns>加密后的base64字符串，失败时为null</returns>
     public static string EncryptDES(string encryptString, string encryptKey)
     {
         try
@@ -24,16 +24,16 @@ public class PassCode
             byte[] rgbKey = Encoding.UTF8.GetBytes(encryptKey.Substring(0, 8));
             byte[] rgbIV = Keys;
             byte[] inputByteArray = Encoding.UTF8.GetBytes(encryptString);
-            DESCryptoServiceProvider dCSP = new DESCryptoServiceProvider();
-            MemoryStream mStream = new MemoryStream();
-            CryptoStream cStream = new CryptoStream(mStream, dCSP.CreateEncryptor(rgbKey, rgbIV), CryptoStreamMode.Write);
+            using DESCryptoServiceProvider dCSP = new DESCryptoServiceProvider();
+            using MemoryStream mStream = new MemoryStream();
+            using CryptoStream cStream = new CryptoStream(mStream, dCSP.CreateEncryptor(rgbKey, rgbIV), CryptoStreamMode.Write);
             cStream.Write(inputByteArray, 0, inputByteArray.Length);
             cStream.FlushFinalBlock();
             return Convert.ToBase64String(mStream.ToArray());
         }
         catch
         {
-            return encryptString;
+            return null;
         }
     }
 
@@ -42,24 +42,24 @@ public class PassCode
     /// </summary>
     /// <param name="decryptString">要解密的字符串</param>
     /// <param name="decryptKey">解密密钥</param>
-    /// <returns>解密后的文字</returns>
+    /// <returns>解密后的文字，失败时为null</returns>
     public static string DecryptDES(string decryptString, string decryptKey)
     {
         try
         {
-            byte[] rgbKey = Encoding.UTF8.GetBytes(decryptKey);
+            byte[] rgbKey = Encoding.UTF8.GetBytes(decryptKey.Substring(0, 8));
             byte[] rgbIV = Keys;
             byte[] inputByteArray = Convert.FromBase64String(decryptString);
-            DESCryptoServiceProvider DCSP = new DESCryptoServiceProvider();
-            MemoryStream mStream = new MemoryStream();
-            CryptoStream cStream = new CryptoStream(mStream, DCSP.CreateDecryptor(rgbKey, rgbIV), CryptoStreamMode.Write);
+            using DESCryptoServiceProvider DCSP = new DESCryptoServiceProvider();
+            using MemoryStream mStream = new MemoryStream();
+            using CryptoStream cStream = new CryptoStream(mStream, DCSP.CreateDecryptor(rgbKey, rgbIV), CryptoStreamMode.Write);
             cStream.Write(inputByteArray, 0, inputByteArray.Length);
             cStream.FlushFinalBlock();
             return Encoding.UTF8.GetString(mStream.ToArray());
         }
         catch
         {
-            return decryptString;
+            return null;
         }
     }
 

@@ -169,7 +169,7 @@ public class Player
         }
         if (num < 0)
             num = 0;
-        return attack;
+        return num.ToString();
     }
 
     public void ChangeDefence(int item)
@@ -205,7 +205,7 @@ public class Player
             return null;
         }
         if (num < 0) num = 0;
-        return defence;
+        return num.ToString();
     }
 
     public void ChangeMagicDefence(int item)
@@ -480,7 +480,7 @@ public class Player
         int num = int.Parse(exp);
         num += item;
         //升级
-        if (num >= int.Parse(nextExp))
+        while (num >= int.Parse(nextExp))
         {
             move.LevelUp();//调用升级
             num -= int.Parse(nextExp);
@@ -610,8 +610,8 @@ public class Player
     {
         if (UIManager.manager.IsDie()) return;
 
-        int a = int.Parse(GetAttack()),
-            d = int.Parse(GetDefence());
+        int a = int.Parse(GetAttack() ?? attack),
+            d = int.Parse(GetDefence() ?? defence);
         int A = 0, D = 0;
         switch (floor)
         {

@@ -12,11 +12,11 @@ public class SaveData : MonoBehaviour
         transform.Find("Scroll View/Viewport/Content/CloseSaveFile").GetComponent<Button>().onClick.AddListener(Close);
         transform.Find("Scroll View/Viewport/Content/Clear").GetComponent<Button>().onClick.AddListener(() =>
         {
-            DeletaData("10");
+            DeletaData("Clear");
         });
         transform.Find("Scroll View/Viewport/Content/Reset").GetComponent<Button>().onClick.AddListener(() =>
         {
-            ResetData("10");
+            ResetData("Reset");
         });
     }
 

@@ -71,6 +71,9 @@ namespace UnityEngine
         /// <summary>The version the save key (PlayerAccountVer1_4) names.</summary>
         public static string version { get { return "1.4"; } }
 
+        /// <summary>The folder that holds Resources, as the Editor's Assets folder does: the build output.</summary>
+        public static string dataPath { get { return Path.TrimEndingDirectorySeparator(AppContext.BaseDirectory); } }
+
         [Obsolete("Use SceneManager.LoadScene")]
         public static void LoadLevel(string name)
         {

@@ -70,6 +70,20 @@ public class JobTests
         s.Run("key a");
         s.Run("wait 1");
         Assert.Equal("260", Play.Cell("1", 11, 7));
+
+        Map.minFloor = -30;
+        Play.Stand(s, "-6", 12, 3);
+        Play.Hero.attack = "500";
+        Play.Hero.defence = "500";
+        foreach (string x in new[] { "11", "10" })
+        {
+            Play.Game.move.Fight(Play.Game.GetMonster(x, x == "11" ? "7" : "8"), true);
+            s.Run("wait 1");
+        }
+        Assert.Equal("270", Play.Cell("-6", 4, 10));
+        Play.Game.move.Fight(Play.Game.GetMonster("10", "7"), true);
+        s.Run("wait 1");
+        Assert.Equal("260", Play.Cell("-6", 4, 10));
     }
 
     [Fact]
@@ -128,6 +142,19 @@ public class JobTests
         Play.Hero.hp = "5";
         Assert.Contains("你走吧，我不想欺负一个战五渣渣", s.Run("key a"));
 
+        Play.Stand(s, "20", 2, 5);
+        Play.Hero.attack = "300";
+        Play.Hero.defence = "300";
+        Assert.True(Play.Game.move.Fight(Play.Game.GetMonster("4", "7"), true));
+        Assert.Equal("101", Play.Hero.GetGold());
+        s.Run("wait 1");
+        Assert.Equal("小有名气", Play.Hero.GetTitle());
+        Play.Hero.attack = "10000";
+        Play.Hero.ChangeTitle("锋芒初露");
+        Assert.Equal("锋芒初露", Play.Hero.GetTitle());
+        Play.Hero.attack = "13";
+        Play.Hero.defence = "13";
+
         Play.Stand(s, "3", 3, 7);
         string died = s.Run("key s");
         Assert.Contains("你被【史莱姆王】击败", died);
@@ -158,6 +185,12 @@ public class JobTests
         while (Play.Hero.GetAttack() == "13") s.Run("key space");
         Assert.Equal("8", Play.Hero.GetAttack());
         Assert.Equal("500", Play.Hero.GetHP());
+
+        Map.minFloor = -30;
+        Play.Stand(s, "-8", 10, 7);
+        Play.Hero.nickName = "小明";
+        Dialog.manager.Dialogs("[张铭]随意.只要送奖励就行.");
+        Assert.False(Play.Game.GetMonster("7", "7").GetComponent<SpriteRenderer>().enabled);
     }
 
     [Fact]
@@ -187,6 +220,10 @@ public class JobTests
         s.Run("click Deposit/read");
         Assert.Equal("10", Play.Hero.GetAttack());
         Assert.Equal("3", Play.Hero.attackSave);
+        s.Run("type Deposit/SaveInput -5");
+        s.Run("click Deposit/save");
+        Assert.Equal("10", Play.Hero.GetAttack());
+        Assert.Equal("3", Play.Hero.attackSave);
         Assert.False(Play.Game.canvas.Find("Deposit/hp").GetComponent<Button>().interactable);
     }
 
@@ -208,7 +245,8 @@ public class JobTests
 
         s.Run("call SaveFile GameObject SetActive True");
         Assert.Contains("SaveFileItem2: 存档2   张铭第 1 区", s.Run("call SaveFile SaveData Init False"));
-        s.Run("click \"SaveFile/Scroll View/Viewport/Content/Reset\"");
+        s.Run("click \"SaveFile/Scroll View/Viewport/Content/Clear\"");
+        Assert.Contains("Tip: 再次点击游戏将从零开始!", s.Run("click \"SaveFile/Scroll View/Viewport/Content/Reset\""));
         s.Run("click \"SaveFile/Scroll View/Viewport/Content/Reset\"");
         Assert.Contains("floor 0, hero at 12 7", s.Run("map"));
         Assert.Equal("0", Play.Hero.GetGold());
@@ -382,6 +420,9 @@ public class JobTests
         Assert.Equal(new Vector3(2, 0, 4), points[4]);
         Assert.Equal(new Vector3(5, 0, 5), points[8]);
         Assert.Equal(9, points.Count);
+        s.Run("tap 3 6");
+        s.Run("wait 1");
+        Assert.Equal(new Vector3(3, 0, 6), GameObject.Find("Point").transform.Cast<Transform>().Last().position);
     }
 
     [Fact]
@@ -415,21 +456,19 @@ public class JobTests
     [Fact]
     public void LeaderWritesALineOnce()
     {
-        string folder = Directory.CreateTempSubdirectory().FullName;
-        string before = Directory.GetCurrentDirectory();
-        Directory.SetCurrentDirectory(folder);
+        string file = Application.dataPath + "/Resources/TextData/DialogTXT.txt";
+        File.Delete(file);
         try
         {
             Play.Start();
             Leader leader = new GameObject("Leader").AddComponent<Leader>();
             leader.Write("[老人]...");
             leader.Write("[老人]...");
-            string file = Directory.GetFiles(folder).Single();
             Assert.Equal(new[] { "[老人]..." }, File.ReadAllLines(file));
         }
         finally
         {
-            Directory.SetCurrentDirectory(before);
+            File.Delete(file);
         }
     }
 

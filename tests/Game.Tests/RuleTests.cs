@@ -76,7 +76,7 @@ public class RuleTests
     }
 
     [Fact]
-    public void ForcedFightsLoseToHeavyHitsAndRevivingMonstersPayEachRound()
+    public void ForcedFightsLoseToHeavyHitsAndRevivingMonstersHurtEachRoundButPayOnce()
     {
         Monster m = Slime(out Session s);
         MoveFuntion move = Play.Game.move;
@@ -87,7 +87,7 @@ public class RuleTests
         m = Slime(out s);
         m.life = "1";
         Assert.True(Play.Game.move.Fight(m, true));
-        Assert.Equal("2", Play.Hero.GetGold());
+        Assert.Equal("1", Play.Hero.GetGold());
         Assert.Equal("980", Play.Hero.GetHP());
     }
 
@@ -232,12 +232,14 @@ public class RuleTests
     }
 
     [Fact]
-    public void PassCodeRoundTripsAndGivesBackWhatItCannotDecrypt()
+    public void PassCodeRoundTripsAndGivesNullWhenItFails()
     {
         string secret = PassCode.EncryptDES("1234", "magicCoi");
         Assert.NotEqual("1234", secret);
         Assert.Equal("1234", PassCode.DecryptDES(secret, "magicCoi"));
-        Assert.Equal("not base64", PassCode.DecryptDES("not base64", "magicCoi"));
+        Assert.Equal("1234", PassCode.DecryptDES(PassCode.EncryptDES("1234", "magicCoins"), "magicCoins"));
+        Assert.Null(PassCode.DecryptDES("not base64", "magicCoi"));
+        Assert.Null(PassCode.EncryptDES("1234", "short"));
     }
 
     [Fact]
