@@ -75,9 +75,9 @@ public class JobTests
         Play.Stand(s, "-6", 12, 3);
         Play.Hero.attack = "500";
         Play.Hero.defence = "500";
-        foreach (string x in new[] { "11", "10" })
+        foreach (var (x, y) in new[] { ("11", "7"), ("10", "8") })
         {
-            Play.Game.move.Fight(Play.Game.GetMonster(x, x == "11" ? "7" : "8"), true);
+            Play.Game.move.Fight(Play.Game.GetMonster(x, y), true);
             s.Run("wait 1");
         }
         Assert.Equal("270", Play.Cell("-6", 4, 10));
