@@ -164,8 +164,7 @@ public partial class Session
         }
         TMP_Dropdown dropdown = Own<TMP_Dropdown>(go);
         Toggle toggle = Own<Toggle>(go);
-        MonoBehaviour[] pointer = go.GetComponentsInChildren<MonoBehaviour>(true)
-            .Where(c => c.gameObject == go && c is IPointerDownHandler).ToArray();
+        MonoBehaviour[] pointer = Owned<MonoBehaviour>(go).Where(c => c is IPointerDownHandler).ToArray();
         Button button = Own<Button>(go);
         if (dropdown != null)
         {
@@ -198,7 +197,7 @@ public partial class Session
     {
         object target = component == "GameObject"
             ? go
-            : go.GetComponentsInChildren<Component>(true).FirstOrDefault(c => c.gameObject == go && c.GetType().Name == component);
+            : Owned<Component>(go).FirstOrDefault(c => c.GetType().Name == component);
         if (target == null) throw new ArgumentException("no " + component + " on " + go.name);
         MethodInfo info = target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public)
             .FirstOrDefault(m => m.Name == method && m.GetParameters().Length <= 1);
@@ -280,7 +279,13 @@ public partial class Session
     /// <summary>The component on the object itself, without the engine making one.</summary>
     static T Own<T>(GameObject go) where T : Component
     {
-        return go.GetComponentsInChildren<T>(true).FirstOrDefault(c => c.gameObject == go);
+        return Owned<T>(go).FirstOrDefault();
+    }
+
+    /// <summary>The components on the object itself, not on its children.</summary>
+    static IEnumerable<T> Owned<T>(GameObject go) where T : Component
+    {
+        return go.GetComponentsInChildren<T>(true).Where(c => c.gameObject == go);
     }
 
     /// <summary>The input field on the path: the scene is not written, so one the scripts have not
