@@ -11,22 +11,22 @@ public class Deposit : MonoBehaviour
     /// Selected stat for SaveRead: 1 attack, 2 defence, 3 life, and 0 means nothing has been chosen
     /// yet.
     /// </summary>
-    int num;
+    int selectedStat;
     // Start is called before the first frame update
     void Start()
     {
         // The three stat buttons only choose which stat the next save or read moves.
         transform.Find("attack").GetComponent<Button>().onClick.AddListener(() =>
         {
-            num = 1;
+            selectedStat = 1;
         });
         transform.Find("defence").GetComponent<Button>().onClick.AddListener(() =>
         {
-            num = 2;
+            selectedStat = 2;
         });
         transform.Find("hp").GetComponent<Button>().onClick.AddListener(() =>
         {
-            num = 3;
+            selectedStat = 3;
         });
         transform.Find("save").GetComponent<Button>().onClick.AddListener(() =>
         {
@@ -46,14 +46,14 @@ public class Deposit : MonoBehaviour
     private void OnEnable()
     {
         // Item 290 unlocks banking life; item 291 unlocks banking attack and defence together.
-        bool str3 = UIManager.manager.data.bag.Contains("290");
-        bool str1 = UIManager.manager.data.bag.Contains("291");
+        bool hasLifeExtractor = UIManager.manager.data.bag.Contains("290");
+        bool hasAttackExtractor = UIManager.manager.data.bag.Contains("291");
 
         // This only stops new selections; a stat chosen before the panel was disabled stays in
-        // num.
-        transform.Find("attack").GetComponent<Button>().interactable = str1;
-        transform.Find("defence").GetComponent<Button>().interactable = str1;
-        transform.Find("hp").GetComponent<Button>().interactable = str3;
+        // selectedStat.
+        transform.Find("attack").GetComponent<Button>().interactable = hasAttackExtractor;
+        transform.Find("defence").GetComponent<Button>().interactable = hasAttackExtractor;
+        transform.Find("hp").GetComponent<Button>().interactable = hasLifeExtractor;
 
         Player player = UIManager.manager.player;
         transform.Find("attackSave/Text").GetComponent<Text>().text = "攻击:" + player.attackSave;
@@ -70,90 +70,90 @@ public class Deposit : MonoBehaviour
         Player player = UIManager.manager.player;
         // Text that is not a number, or a negative one, leaves the amount at 0, so the transfer
         // changes nothing.
-        int num2 = 0;
+        int amount = 0;
         string input = transform.Find("SaveInput").GetComponent<InputField>().text;
-        int.TryParse(input, out num2);
-        if (num2 < 0) num2 = 0;
+        int.TryParse(input, out amount);
+        if (amount < 0) amount = 0;
 
         // Every branch checks the source before changing anything, so a failed check leaves both
         // values as they were.
-        if (num == 1)
+        if (selectedStat == 1)
         {
-            int num3 = int.Parse(player.GetAttack());
+            int attack = int.Parse(player.GetAttack());
             if (save)
             {
                 // Equal amounts are allowed. With attack 10 and input 10, all 10 move into the
                 // bank and attack becomes 0.
-                if (num3 < num2)
+                if (attack < amount)
                 {
                     UIManager.manager.ShowUITip("没有足够的攻击可以存放");
                     return;
                 }
                 // The bank is credited before the stat is debited. Both use the same amount, so
                 // the total never changes.
-                player.ChangeSaveAttack(num2);
-                player.ChangeAttack(-num2);
+                player.ChangeSaveAttack(amount);
+                player.ChangeAttack(-amount);
             }
             else
             {
-                int num4 = int.Parse(player.attackSave);
-                if (num4 < num2)
+                int attackSaved = int.Parse(player.attackSave);
+                if (attackSaved < amount)
                 {
                     UIManager.manager.ShowUITip("没有足够的攻击可以提取");
                     return;
                 }
-                player.ChangeSaveAttack(-num2);
-                player.ChangeAttack(num2);
+                player.ChangeSaveAttack(-amount);
+                player.ChangeAttack(amount);
             }
         }
-        else if (num == 2)
+        else if (selectedStat == 2)
         {
-            int num5 = int.Parse(player.GetDefence());
+            int defence = int.Parse(player.GetDefence());
             if (save)
             {
-                if (num5 < num2)
+                if (defence < amount)
                 {
                     UIManager.manager.ShowUITip("没有足够的防御可以存放");
                     return;
                 }
-                player.ChangeSaveDefence(num2);
-                player.ChangeDefence(-num2);
+                player.ChangeSaveDefence(amount);
+                player.ChangeDefence(-amount);
             }
             else
             {
-                int num6 = int.Parse(player.defenceSave);
-                if (num6 < num2)
+                int defenceSaved = int.Parse(player.defenceSave);
+                if (defenceSaved < amount)
                 {
                     UIManager.manager.ShowUITip("没有足够的防御可以提取");
                     return;
                 }
-                player.ChangeSaveDefence(-num2);
-                player.ChangeDefence(num2);
+                player.ChangeSaveDefence(-amount);
+                player.ChangeDefence(amount);
             }
         }
-        else if (num == 3)
+        else if (selectedStat == 3)
         {
-            int num7 = int.Parse(player.GetHP());
+            int life = int.Parse(player.GetHP());
             if (save)
             {
-                if (num7 < num2)
+                if (life < amount)
                 {
                     UIManager.manager.ShowUITip("没有足够的生命可以存放");
                     return;
                 }
-                player.ChangeHpSave(num2);
-                player.ChangeHP(-num2);
+                player.ChangeHpSave(amount);
+                player.ChangeHP(-amount);
             }
             else
             {
-                int num8 = int.Parse(player.hpSave);
-                if (num8 < num2)
+                int lifeSaved = int.Parse(player.hpSave);
+                if (lifeSaved < amount)
                 {
                     UIManager.manager.ShowUITip("没有足够的生命可以提取");
                     return;
                 }
-                player.ChangeHpSave(-num2);
-                player.ChangeHP(num2);
+                player.ChangeHpSave(-amount);
+                player.ChangeHP(amount);
             }
         }
         else
