@@ -145,61 +145,61 @@ public class Dialog : MonoBehaviour
                 headData = "icon";
                 break;
             case "黑商":
-                headData = 504.ToString();
+                headData = "504";
                 break;
             case "RNN":
-                headData = 505.ToString();
+                headData = "505";
                 break;
             case "安琪拉":
-                headData = 506.ToString();
+                headData = "506";
                 break;
             case "亚瑟":
-                headData = 507.ToString();
+                headData = "507";
                 break;
             case "黑骑士":
-                headData = 508.ToString();
+                headData = "508";
                 break;
             case "杰克":
-                headData = 509.ToString();
+                headData = "509";
                 break;
             case "庄子":
-                headData = 510.ToString();
+                headData = "510";
                 break;
             case "麦哲伦":
-                headData = 512.ToString();
+                headData = "512";
                 break;
             case "笛卡尔":
-                headData = 513.ToString();
+                headData = "513";
                 break;
             case "老人":
-                headData = 514.ToString();
+                headData = "514";
                 break;
             case "智慧老人":
-                headData = 518.ToString();
+                headData = "518";
                 break;
             case "胸毛":
-                headData = 519.ToString();
+                headData = "519";
                 break;
             case "杜甫":
-                headData = 531.ToString();
+                headData = "531";
                 break;
             case "作者":
-                headData = 532.ToString();
+                headData = "532";
                 break;
             case "姜子牙":
-                headData = 535.ToString();
+                headData = "535";
                 break;
             case "白雪公主":
-                headData = 537.ToString();
+                headData = "537";
                 break;
             case "莫扎特":
-                headData = 538.ToString();
+                headData = "538";
                 break;
             case "黄忠":
-                headData = 539.ToString();
+                headData = "539";
                 break;
             case "荆轲":
-                headData = 540.ToString();
+                headData = "540";
                 break;
             case "护卫":
                 headData = "RP02-骷髅2_0";
@@ -223,7 +223,7 @@ public class Dialog : MonoBehaviour
                 headData = "Monster37-01_15";
                 break;
             default:
-                headData = 503.ToString();
+                headData = "503";
                 break;
         }
         // The player's own portrait wins over any name mapping.
@@ -320,15 +320,15 @@ public class Dialog : MonoBehaviour
     void Wait13()
     {
         NPC npc = UIManager.manager.GetNPC("11", "7");
-        Animator monster = npc.gameObject.AddComponent<Animator>();
-        monster.runtimeAnimatorController = Resources.Load<RuntimeAnimatorController>("Animation/Effect/517(Clone)");
+        Animator animator = npc.gameObject.AddComponent<Animator>();
+        animator.runtimeAnimatorController = Resources.Load<RuntimeAnimatorController>("Animation/Effect/517(Clone)");
     }
 
     void Wait16()
     {
         // Sets life to zero before the forced fight, which Fight reads.
         Monster mm = UIManager.manager.GetMonster("12", "10");
-        mm.life = 0.ToString();
+        mm.life = "0";
         // A false result from Fight leads to Die; a true one plays the follow-up dialogue instead.
         if (!UIManager.manager.move.Fight(mm, true))
         {
@@ -351,44 +351,43 @@ public class Dialog : MonoBehaviour
         UIManager.manager.attack = player.GetAttack();
         UIManager.manager.defence = player.GetDefence();
         UIManager.manager.magicdefence = player.GetMagicDefence();
-        int num2;
-        num2 = int.Parse(UIManager.manager.attack);
+        int stat = int.Parse(UIManager.manager.attack);
         // Each stat is moved by the difference to its target. For example, attack 150 becomes 150
         // - 30 = 120, and attack 100 becomes 100 + 20 = 120.
-        if (num2 > 120)
+        if (stat > 120)
         {
-            player.ChangeAttack(-(num2 - 120));
+            player.ChangeAttack(-(stat - 120));
         }
         else
         {
-            player.ChangeAttack((120 - num2));
+            player.ChangeAttack((120 - stat));
         }
-        num2 = int.Parse(UIManager.manager.defence);
-        if (num2 > 90)
+        stat = int.Parse(UIManager.manager.defence);
+        if (stat > 90)
         {
-            player.ChangeDefence(-(num2 - 90));
-        }
-        else
-        {
-            player.ChangeDefence((90 - num2));
-        }
-        num2 = int.Parse(UIManager.manager.hp);
-        if (num2 > 5000)
-        {
-            player.ChangeHP(-(num2 - 5000));
+            player.ChangeDefence(-(stat - 90));
         }
         else
         {
-            player.ChangeHP((5000 - num2));
+            player.ChangeDefence((90 - stat));
         }
-        num2 = int.Parse(UIManager.manager.magicdefence);
-        if (num2 > 9)
+        stat = int.Parse(UIManager.manager.hp);
+        if (stat > 5000)
         {
-            player.ChangeMagicDefence(-(num2 - 9));
+            player.ChangeHP(-(stat - 5000));
         }
         else
         {
-            player.ChangeMagicDefence((9 - num2));
+            player.ChangeHP((5000 - stat));
+        }
+        stat = int.Parse(UIManager.manager.magicdefence);
+        if (stat > 9)
+        {
+            player.ChangeMagicDefence(-(stat - 9));
+        }
+        else
+        {
+            player.ChangeMagicDefence((9 - stat));
         }
         UIManager.manager.gm.GetComponent<Animator>().enabled = false;
         // The player sprite is swapped to 520 with animation off, so the controlled character
@@ -405,50 +404,49 @@ public class Dialog : MonoBehaviour
     {
         pnpc.isMove = false;
         Player player = UIManager.manager.player;
-        int num2 = 0;
-        string str = player.GetHP();
-        string str2 = player.GetAttack();
-        string str3 = player.GetDefence();
-        string str4 = player.GetMagicDefence();
-        num2 = int.Parse(str2);
-        int num3 = int.Parse(UIManager.manager.attack);
-        if (num2 > num3)
+        string hp = player.GetHP();
+        string attack = player.GetAttack();
+        string defence = player.GetDefence();
+        string magicDefence = player.GetMagicDefence();
+        int stat = int.Parse(attack);
+        int saved = int.Parse(UIManager.manager.attack);
+        if (stat > saved)
         {
-            player.ChangeAttack(-(num2 - num3));
+            player.ChangeAttack(-(stat - saved));
         }
         else
         {
-            player.ChangeAttack((num3 - num2));
+            player.ChangeAttack((saved - stat));
         }
-        num2 = int.Parse(str3);
-        num3 = int.Parse(UIManager.manager.defence);
-        if (num2 > num3)
+        stat = int.Parse(defence);
+        saved = int.Parse(UIManager.manager.defence);
+        if (stat > saved)
         {
-            player.ChangeDefence(-(num2 - num3));
-        }
-        else
-        {
-            player.ChangeDefence((num3 - num2));
-        }
-        num2 = int.Parse(str);
-        num3 = int.Parse(UIManager.manager.hp);
-        if (num2 > num3)
-        {
-            player.ChangeHP(-(num2 - num3));
+            player.ChangeDefence(-(stat - saved));
         }
         else
         {
-            player.ChangeHP((num3 - num2));
+            player.ChangeDefence((saved - stat));
         }
-        num2 = int.Parse(str4);
-        num3 = int.Parse(UIManager.manager.magicdefence);
-        if (num2 > num3)
+        stat = int.Parse(hp);
+        saved = int.Parse(UIManager.manager.hp);
+        if (stat > saved)
         {
-            player.ChangeMagicDefence(-(num2 - num3));
+            player.ChangeHP(-(stat - saved));
         }
         else
         {
-            player.ChangeMagicDefence((num3 - num2));
+            player.ChangeHP((saved - stat));
+        }
+        stat = int.Parse(magicDefence);
+        saved = int.Parse(UIManager.manager.magicdefence);
+        if (stat > saved)
+        {
+            player.ChangeMagicDefence(-(stat - saved));
+        }
+        else
+        {
+            player.ChangeMagicDefence((saved - stat));
         }
         UIManager.manager.gm.GetComponent<Animator>().enabled = true;
         UIManager.manager.UpdateUI();
@@ -489,41 +487,39 @@ public class Dialog : MonoBehaviour
     /// </summary>
     void WaitUN1()
     {
-        string str = UIManager.manager.player.GetHP();
-        string str2 = "-200";
-        string str3 = "-100";
-        string str4 = UIManager.manager.player.GetEffct();
-        string str5 = UIManager.manager.player.GetEXP();
+        string hp = UIManager.manager.player.GetHP();
+        string effect = UIManager.manager.player.GetEffct();
+        string exp = UIManager.manager.player.GetEXP();
         string re = UIManager.manager.dl;
         if (re == DifficultyLevel.LV1.ToString())
         {
-            str = (int.Parse(str) * 5).ToString();
+            hp = (int.Parse(hp) * 5).ToString();
         }
         else if (re == DifficultyLevel.LV2.ToString())
         {
-            str = (int.Parse(str) * 3).ToString();
+            hp = (int.Parse(hp) * 3).ToString();
         }
         else if (re == DifficultyLevel.LV3.ToString())
         {
-            str = (int.Parse(str) * 2).ToString();
+            hp = (int.Parse(hp) * 2).ToString();
         }
         else if (re == DifficultyLevel.LV4.ToString())
         {
-            str = (-(int.Parse(str) / 2)).ToString();
+            hp = (-(int.Parse(hp) / 2)).ToString();
         }
         else
         {
-            str = (-(int.Parse(str) / 2)).ToString();
+            hp = (-(int.Parse(hp) / 2)).ToString();
         }
-        UIManager.manager.player.ChangeAttack(int.Parse(str2));
-        UIManager.manager.player.ChangeDefence(int.Parse(str3));
+        UIManager.manager.player.ChangeAttack(-200);
+        UIManager.manager.player.ChangeDefence(-100);
         // Effect and EXP are cut by their full current value, which brings both to zero.
-        UIManager.manager.player.ChangeEffct(-int.Parse(str4));
-        UIManager.manager.player.ChangeEXP(-int.Parse(str5), null);
+        UIManager.manager.player.ChangeEffct(-int.Parse(effect));
+        UIManager.manager.player.ChangeEXP(-int.Parse(exp), null);
         // Stats are refreshed before the effect plays, and life changes after it.
         UIManager.manager.UpdateUI();
         UIManager.manager.PlayEffect("demoEffect", UIManager.manager.gm.transform);
-        UIManager.manager.player.ChangeHP(int.Parse(str));
+        UIManager.manager.player.ChangeHP(int.Parse(hp));
         UIManager.manager.UpdateUI();
     }
 
@@ -633,9 +629,9 @@ public class Dialog : MonoBehaviour
     /// </summary>
     void Fight(Monster mm, int x, int z)
     {
-        Identity i = mm.GetComponent<Identity>();
-        i.x = 5.ToString();
-        i.y = 6.ToString();
+        Identity cell = mm.GetComponent<Identity>();
+        cell.x = "5";
+        cell.y = "6";
         mm.gameObject.transform.position = new Vector3(x, 0, z);
         mm.gameObject.SetActive(true);
         // The stats are saved before the fight so that, if Fight returns true, the monster is
