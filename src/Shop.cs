@@ -36,65 +36,65 @@ public class Shop : MonoBehaviour
             UIManager.manager.Cheat("该设备有作弊行为", false);
         }
         //金额
-        int i = 99999;
+        int price = 99999;
         //数值
-        int j = 9999999;
+        int amount = 9999999;
         switch (prop)
         {
             case "攻击+":
-                i = 100;
-                j = 3;
+                price = 100;
+                amount = 3;
                 break;
             case "防御+":
-                i = 100;
-                j = 6;
+                price = 100;
+                amount = 6;
                 break;
             case "生命+":
-                i = 100;
-                j = 1000;
+                price = 100;
+                amount = 1000;
                 break;
             case "黄钥匙+":
-                i = 150;
-                j = 1;
+                price = 150;
+                amount = 1;
                 break;
             case "生命提取器+":
-                i = 1000;
-                j = 1;
+                price = 1000;
+                amount = 1;
                 break;
             case "攻防提取器+":
-                i = 1000;
-                j = 1;
+                price = 1000;
+                amount = 1;
                 break;
         }
-        int temp;
+        int balance;
         if (ad)
         {
-            temp = int.Parse(UIManager.manager.player.GetMagicCoin());
+            balance = int.Parse(UIManager.manager.player.GetMagicCoin());
         }
         else
         {
-            temp = int.Parse(UIManager.manager.player.GetGold());
+            balance = int.Parse(UIManager.manager.player.GetGold());
         }
-        if (i < 100 || temp > 3000)
+        if (price < 100 || balance > 3000)
         {
             UIManager.manager.Cheat("修改商店", true);
             return;
         }
-        if (temp >= i)
+        if (balance >= price)
         {
             switch (prop)
             {
                 case "攻击+":
-                    UIManager.manager.player.ChangeAttack(j);
+                    UIManager.manager.player.ChangeAttack(amount);
                     break;
                 case "防御+":
-                    UIManager.manager.player.ChangeDefence(j);
+                    UIManager.manager.player.ChangeDefence(amount);
                     break;
                 case "生命+":
-                    UIManager.manager.player.ChangeHP(j);
+                    UIManager.manager.player.ChangeHP(amount);
                     break;
                 case "黄钥匙+":
-                    UIManager.manager.player.ChangeYellowKey(j);
+                    UIManager.manager.player.ChangeYellowKey(amount);
                     break;
                 case "生命提取器+":
                     UIManager.manager.AddBag("290", true);
@@ -105,26 +105,26 @@ public class Shop : MonoBehaviour
             }
             if (ad)
             {
-                UIManager.manager.player.ChangeMagicCoin(-i, false);
+                UIManager.manager.player.ChangeMagicCoin(-price, false);
             }
             else
             {
-                UIManager.manager.player.ChangeGold(-i);
+                UIManager.manager.player.ChangeGold(-price);
             }
             UIManager.manager.UpdateUI();
-            UIManager.manager.ShowUITip(prop + j);
-            int num = (ad ? int.Parse(UIManager.manager.player.GetMagicCoin()) : int.Parse(UIManager.manager.player.GetGold()));
-            if (temp - num != i)
+            UIManager.manager.ShowUITip(prop + amount);
+            int balanceAfter = (ad ? int.Parse(UIManager.manager.player.GetMagicCoin()) : int.Parse(UIManager.manager.player.GetGold()));
+            if (balance - balanceAfter != price)
             {
                 UIManager.manager.Cheat("修改商店", true);
             }
             string[] iDs = UIManager.manager.player.buyPrice.Split('*');
             int count = 0;
-            for (int j2 = 0; j2 < iDs.Length; j2++)
+            for (int i = 0; i < iDs.Length; i++)
             {
-                if (!string.IsNullOrEmpty(iDs[j2]))
+                if (!string.IsNullOrEmpty(iDs[i]))
                 {
-                    count += int.Parse(iDs[j2].Substring(0, iDs[j2].IndexOf(":")));
+                    count += int.Parse(iDs[i].Substring(0, iDs[i].IndexOf(":")));
                 }
             }
             if (int.Parse(PassCode.DecryptDES(PlayerPrefs.GetString("magicCoin"), "magicCoi")) > (count))
