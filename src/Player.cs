@@ -500,15 +500,15 @@ public class Player
 
     public string GetMagicCoin()
     {
-        string num = PlayerPrefs.GetString("magicCoin");
-        int res=0;
-        int.TryParse(num,out res);
-        if(res!=0)
+        string stored = PlayerPrefs.GetString("magicCoin");
+        int plain=0;
+        int.TryParse(stored,out plain);
+        if(plain!=0)
         {
             UIManager.manager.ShowUITip("数据异常-魔币");
             return null;
         }
-        magicCoin = PassCode.DecryptDES(num, "magicCoi");
+        magicCoin = PassCode.DecryptDES(stored, "magicCoi");
         if(string.IsNullOrEmpty(magicCoin))
         {
             magicCoin = "0";
@@ -520,7 +520,7 @@ public class Player
     {
         int num = int.Parse(magicCoin);
         num += item;
-        magicCoin = zero==true?("0"):(num.ToString());
+        magicCoin = zero?("0"):(num.ToString());
         string magic = PassCode.EncryptDES(magicCoin, "magicCoi");
         Debug.Log(magic);
         PlayerPrefs.SetString("magicCoin", magic);
@@ -559,16 +559,16 @@ public class Player
             if (Map.minFloor < 0)
             {
                 if (now < max)
-                    maxFloor = item.ToString();
+                    maxFloor = item;
             }
             else if (Map.minFloor == 0)
             {
                 if (now > max)
-                    maxFloor = item.ToString();
+                    maxFloor = item;
             }
         }
 
-        floor = item.ToString();
+        floor = item;
     }
 
     public string GetFloor(bool showLabel = true)
@@ -637,7 +637,7 @@ public class Player
             }
         }
         
-        title = item.ToString();
+        title = item;
         UIManager.manager.ShowUITip("获得了新的称号" + item);
         UIManager.manager.UpdateUI();
     }
@@ -709,7 +709,7 @@ public class Player
     {
         int num = int.Parse(buyCount);
         num += item;
-        buyCount = zero == true ? "0" : (num.ToString());
+        buyCount = zero ? "0" : (num.ToString());
     }
 
     public void ChangeBuyPrice(string state,string source)
@@ -717,35 +717,35 @@ public class Player
         buyPrice += buyCount + "$" + state + "*";
     }
 
-    void Cheat(int item,int num,string cheattype)
+    void Cheat(int item,int limit,string cheattype)
     {
-        if(item> num)
+        if(item> limit)
         {
             UIManager.manager.Cheat("修改" + cheattype,true);
         }
     }
     public void BossMagicCoin()
     {
-        int num1 = int.Parse(floor);
-        if (num1 < 0)
+        int bossLevel = int.Parse(floor);
+        if (bossLevel < 0)
         {
-            num1 *= -1;
+            bossLevel *= -1;
         }
-        else if(num1>30)
+        else if(bossLevel>30)
         {
-            num1 += 30;
+            bossLevel += 30;
         }
-        Debug.Log(num1);
-        int bb = UnityEngine.Random.Range(0, num1 * 10);
-        string mb = PassCode.DecryptDES(PlayerPrefs.GetString("BOSSBOSS"), "BOSSBOSS");
-        if(!string.IsNullOrEmpty(mb))
+        Debug.Log(bossLevel);
+        int coins = UnityEngine.Random.Range(0, bossLevel * 10);
+        string stored = PassCode.DecryptDES(PlayerPrefs.GetString("BOSSBOSS"), "BOSSBOSS");
+        if(!string.IsNullOrEmpty(stored))
         {
-            bb = int.Parse(mb);
+            coins = int.Parse(stored);
         }
         else
         {
-            PlayerPrefs.SetString("BOSSBOSS", PassCode.EncryptDES(bb.ToString(),"BOSSBOSS"));
+            PlayerPrefs.SetString("BOSSBOSS", PassCode.EncryptDES(coins.ToString(),"BOSSBOSS"));
         }
-        UIManager.manager.GetComponent<HelloBmob>().UpdateRole(bb, true, num1+"级BOSS");
+        UIManager.manager.GetComponent<HelloBmob>().UpdateRole(coins, true, bossLevel+"级BOSS");
     }
 }
