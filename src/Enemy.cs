@@ -12,8 +12,8 @@ public class Enemy
         for (int i = 0; i < monsterList.Length; i++)
         {
             if (string.IsNullOrEmpty(monsterList[i])) continue;
-            var key = JsonUtility.FromJson(monsterList[i], typeof(Dogface))as Dogface;
-            doglist.Add(key.id, key);
+            var monster = JsonUtility.FromJson<Dogface>(monsterList[i]);
+            doglist.Add(monster.id, monster);
         }
     }
 

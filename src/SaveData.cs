@@ -5,7 +5,7 @@ public class SaveData : MonoBehaviour
 {
     Player player;
     int saveCount, readCount;
-    string lastOpear;
+    string lastOperation;
 
     void Awake()
     {
@@ -72,7 +72,7 @@ public class SaveData : MonoBehaviour
 
     void DeletaData(string clearCode)
     {
-        if (clearCode == lastOpear)
+        if (clearCode == lastOperation)
         {
             readCount--;
         }
@@ -80,7 +80,7 @@ public class SaveData : MonoBehaviour
         {
             readCount = 1;
         }
-        lastOpear = clearCode;
+        lastOperation = clearCode;
         if (readCount == 1)
         {
             UIManager.manager.ShowUITip("再次点击将清空所有数据！");
@@ -96,7 +96,7 @@ public class SaveData : MonoBehaviour
     void ResetData(string resetCode)
     {
         MoveFuntion.isMove = false;
-        if(resetCode ==lastOpear)
+        if(resetCode ==lastOperation)
         {
             readCount--;
         }
@@ -104,7 +104,7 @@ public class SaveData : MonoBehaviour
         {
             readCount = 1;
         }
-        lastOpear = resetCode;
+        lastOperation = resetCode;
         if(readCount==1)
         {
             UIManager.manager.ShowUITip("再次点击游戏将从零开始!");
@@ -130,13 +130,13 @@ public class SaveData : MonoBehaviour
             UIManager.manager.ShowUITip("当前楼层不能保存");
             return;
         }
-        int num = int.Parse(floor);
-        if (num == 0 || num > Map.maxFloor || num < Map.minFloor)
+        int floorNumber = int.Parse(floor);
+        if (floorNumber == 0 || floorNumber > Map.maxFloor || floorNumber < Map.minFloor)
         {
             UIManager.manager.ShowUITip("当前楼层不能保存");
             return;
         }
-        if (saveCode == lastOpear)
+        if (saveCode == lastOperation)
         {
             saveCount--;
         }
@@ -144,7 +144,7 @@ public class SaveData : MonoBehaviour
         {
             saveCount = 1;
         }
-        lastOpear = saveCode;
+        lastOperation = saveCode;
         if (saveCount == 1 && sure)
         {
             UIManager.manager.ShowUITip("再次点击保存游戏到这个文档中");
@@ -179,7 +179,7 @@ public class SaveData : MonoBehaviour
     public void Read(string readCode, bool sure = true)
     {
         MoveFuntion.isMove = false;
-        if (readCode == lastOpear)
+        if (readCode == lastOperation)
         {
             readCount--;
         }
@@ -187,7 +187,7 @@ public class SaveData : MonoBehaviour
         {
             readCount = 1;
         }
-        lastOpear = readCode;
+        lastOperation = readCode;
         if (readCount == 1 && sure)
         {
             UIManager.manager.ShowUITip("再次点击将读取这个存档到游戏中");
@@ -201,7 +201,7 @@ public class SaveData : MonoBehaviour
                 UIManager.manager.ShowUITip("所选存档为空");
                 return;
             }
-            UIManager.manager.data = JsonUtility.FromJson(str, typeof(DataFile)) as DataFile;
+            UIManager.manager.data = JsonUtility.FromJson<DataFile>(str);
             GetFinish();
         }
     }
@@ -226,19 +226,18 @@ public class SaveData : MonoBehaviour
         }
         else
         {
-            DataFile data = JsonUtility.FromJson(str, typeof(DataFile)) as DataFile;
-            Player temp = JsonUtility.FromJson(data.attribute, typeof(Player)) as Player;
-            string floor = "第 " + temp.GetFloor(true) + " 区";
-            if (temp.GetFloor(true) == "1003")
+            DataFile data = JsonUtility.FromJson<DataFile>(str);
+            Player saved = JsonUtility.FromJson<Player>(data.attribute);
+            string floor = "第 " + saved.GetFloor(true) + " 区";
+            if (saved.GetFloor(true) == "1003")
             {
                 floor = "史莱姆之家";
             }
-            else if (temp.GetFloor(true) == "1013")
+            else if (saved.GetFloor(true) == "1013")
             {
                 floor = "骷髅监狱";
             }
-            var index = int.Parse(textIndex);
-            text.text = (textIndex == "10" ? "系统存档" : "存档" + textIndex) + "   " + temp.GetNickName() + floor + "\n                                                  " + data.savedate;
+            text.text = (textIndex == "10" ? "系统存档" : "存档" + textIndex) + "   " + saved.GetNickName() + floor + "\n                                                  " + data.savedate;
             text.alignment = TextAnchor.MiddleLeft;
         }
     }

@@ -108,7 +108,7 @@ public class UIManager : MonoBehaviour
         }
         else
         {
-            player = JsonUtility.FromJson(data.attribute, typeof(Player)) as Player;
+            player = JsonUtility.FromJson<Player>(data.attribute);
         }
         BuildFloor();
     }
@@ -125,7 +125,7 @@ public class UIManager : MonoBehaviour
             InitMap(true);
             return;
         }
-        player = JsonUtility.FromJson(data.attribute, typeof(Player)) as Player;
+        player = JsonUtility.FromJson<Player>(data.attribute);
         dl = player.GetDifficulty();
         Map.InitNormal();
         BuildFloor();

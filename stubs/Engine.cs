@@ -132,8 +132,6 @@ namespace UnityEngine
 
         public static T FromJson<T>(string json) { return JsonSerializer.Deserialize<T>(json, options); }
 
-        public static object FromJson(string json, Type type) { return JsonSerializer.Deserialize(json, type, options); }
-
         sealed class EmptyString : JsonConverter<string>
         {
             public override bool HandleNull { get { return true; } }
