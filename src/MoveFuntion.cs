@@ -43,10 +43,10 @@ public class MoveFuntion : MonoBehaviour {
         line = GetComponent<LineRenderer>();
         // The four one-tile offsets (shift = 3 world units); FindWay treats a tapped tile as
         // adjacent only if its offset equals one of these exactly.
-        p1 = new Vector3(0, 0, 3);
-        p2 = new Vector3(0, 0, -3);
-        p3 = new Vector3(3, 0, 0);
-        p4 = new Vector3(-3, 0, 0);
+        p1 = new Vector3(0, 0, shift);
+        p2 = new Vector3(0, 0, -shift);
+        p3 = new Vector3(shift, 0, 0);
+        p4 = new Vector3(-shift, 0, 0);
     }
 
     // Update方法用来接受鼠标事件,并且启动一个协程，用于调用FindPath这个函数
@@ -301,9 +301,9 @@ public class MoveFuntion : MonoBehaviour {
                         pos.x = x * shift;
                         pos.z = y * shift;
                         tran.position = pos;
-                        string _xz = x + "," + y;
+                        string nextPos = x + "," + y;
                         ChangePosition(x, y);
-                        if (player.GetPlayerPosition() != _xz) {
+                        if (player.GetPlayerPosition() != nextPos) {
                             startX = endX;
                             startY = endY;
                             // 0.1 s between steps makes the walk visible and lets aura damage land
