@@ -144,26 +144,26 @@ public class Monster : MonoBehaviour
         pos.y += oy;
         pos.x += ox;
         uiRt.position = pos;
-        string ch = GetHit(1);
-        uiText.text = ch;
+        string label = GetHit(1);
+        uiText.text = label;
 
         Vector2 vector2 = uiRt.sizeDelta;
 
-        int iFirst = ch.IndexOf('>');
-        int iLast = ch.LastIndexOf('<');
+        int iFirst = label.IndexOf('>');
+        int iLast = label.LastIndexOf('<');
 
         // The label is sliced between the first '>' and the last '<', so it assumes a
         // colour-tagged string. GetHit(1) always wraps numbers in <color>, but if hitDamage is
         // below zero the plain string is returned, and with no tags both indexes are -1 and
         // Substring throws.
-        string str = ch.Substring(iFirst + 1, iLast - iFirst - 1);
+        string number = label.Substring(iFirst + 1, iLast - iFirst - 1);
 
         int l = 3;
 
-        // The label width is 16 units per digit. For example, a damage of 245 has 3 digits, so the
-        // width is 48. Text that is not a number, such as "???", falls back to 3 digits. Values of
-        // 1,000,000 or more count their digits.
-        if (int.TryParse(str, out l))
+        // The label width is 16 units per digit. For example, a damage of 245 has 3 l, so the
+        // width is 48. Text that is not a number, such as "???", falls back to 3 l. Values of
+        // 1,000,000 or more count their l.
+        if (int.TryParse(number, out l))
         {
             if (l < 10)
             {
@@ -191,7 +191,7 @@ public class Monster : MonoBehaviour
             }
             else
             {
-                l = str.Length;
+                l = number.Length;
             }
         }
         else
