@@ -202,10 +202,10 @@ public static class Map {
     /// </summary>
     public static void InitMakeMap1() { //制作地图
 
-        // aaa counts MapToString calls. Resetting it here makes the logged value the number of
-        // grids serialised in this run: 63 when all 61 numbered floors and both named floors go
-        // through.
-        aaa = 0;
+        // mapToStringCount counts MapToString calls. Resetting it here makes the logged value the
+        // number of grids serialised in this run: 63 when all 61 numbered floors and both named
+        // floors go through.
+        mapToStringCount = 0;
         // Map00_10 also fills map1003, and Map10_20 fills map11 to map20 plus map1013 (map10 comes
         // from Map00_10). All six builders must run before serialising, or MapToString receives a
         // null field and throws NullReferenceException.
@@ -217,17 +217,17 @@ public static class Map {
         MapUN21_30();
 
         UIManager.manager.UpdateUser(SaveType.Map, MakeMapGroup1_30_UN1_UN30());
-        Debug.Log(aaa);
+        Debug.Log(mapToStringCount);
     }
 
     /// <summary>
     /// Serialises one grid: each cell is followed by "," and each row by ".". Example: rows
     /// {"101","200"} and {"203","121"} become "101,200,.203,121,.". StringToMap reverses this, so a
     /// tile code must never contain ",", "." or "*" (the last separates grids). Each call also
-    /// increments aaa.
+    /// increments mapToStringCount.
     /// </summary>
     public static string MapToString(List<List<string>> mMap) {
-        aaa++;
+        mapToStringCount++;
         string map = string.Empty;
         // An empty grid gives "", and an empty row gives a lone "". StringToMap drops both, so
         // empty rows do not survive a round trip and the rows after them move up by one.
@@ -272,7 +272,7 @@ public static class Map {
     /// <summary>
     /// Diagnostic counter read only by the Debug.Log in InitMakeMap1.
     /// </summary>
-    static int aaa = 0;
+    static int mapToStringCount = 0;
     /// <summary>
     /// World units per grid cell. Cell (i, j) sits at x = i * 3 and z = j * 3, so the far corner
     /// (14, 14) is at x = 42, z = 42.
