@@ -12,7 +12,7 @@ public class Astar : MonoBehaviour
     void Start()
     {
         //修改地图数据
-        List<List<string>> Map = new List<List<string>>
+        List<List<string>> map = new List<List<string>>
         {
             new List<string> {  "101", "101", "101", "101", "101", "101", "101", "101", "101", "101", "101", "101", "101" },
             new List<string> {  "101", "232", "121", "200", "201", "101", "101", "101", "101", "121", "121", "206", "101" },
@@ -28,10 +28,8 @@ public class Astar : MonoBehaviour
             new List<string> {  "101", "200", "203", "121", "121", "121", "200", "101", "331", "222", "331", "321", "101" },
             new List<string> {  "101", "101", "101", "101", "101", "101", "101", "101", "101", "101", "101", "101", "101" },
         };
-        List<List<string>> Map1;//地图的顺序由上而下的，为了好生成PathFindingMesh，用Map1地图和Maze
-        Map1 = Map;
-        height = Map1.Count;
-        width = Map1[0].Count;
+        height = map.Count;
+        width = map[0].Count;
         pm = new PathFindingMesh(width, height);
 
         Maze m1 = new Maze(width, height);
@@ -40,9 +38,9 @@ public class Astar : MonoBehaviour
         {
             for (int j = 0; j < height; j++)
             {
-                // int.Parse throws on any non-numeric cell. Map1[i] is a row and j runs along it;
+                // int.Parse throws on any non-numeric cell. map[i] is a row and j runs along it;
                 // the map is 13 by 13.
-                state = int.Parse(Map1[i][j]);
+                state = int.Parse(map[i][j]);
                 // Codes 100 to 118 are walls. In this map only "101" falls in that range.
                 if (state >= 100 && state < 119)
                 {

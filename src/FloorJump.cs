@@ -51,7 +51,7 @@ public class FloorJump : MonoBehaviour
             int id = doorNum;
             if (isNegative)
             {
-                id *= -1; ;
+                id *= -1;
             }
             button.onClick.AddListener(() => { ToFloor(id.ToString());  });
             slot.GetComponentInChildren<Text>().text = id.ToString();
@@ -65,8 +65,7 @@ public class FloorJump : MonoBehaviour
                 bool isActive = true;
                 if (i >= num)
                     isActive = false;
-                var ss = trans.GetChild(i).gameObject;
-                ss.SetActive(isActive);
+                trans.GetChild(i).gameObject.SetActive(isActive);
             }
         }
     }

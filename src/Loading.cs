@@ -23,13 +23,11 @@ public class Loading : MonoBehaviour
     IEnumerator StartLoading()
     {
         float i = 0;
-        float pro = 0;
         async = SceneManager.LoadSceneAsync(loadName);
         async.allowSceneActivation = false;
 
         while (i < 100)
         {
-            pro = async.progress;
             if (i < (async.progress * 100))
             {
                 i++;
@@ -38,7 +36,7 @@ public class Loading : MonoBehaviour
             {
                 i++;
             }
-            slider.value = (float)i / 100;
+            slider.value = i / 100;
             percent.text = i.ToString() + "%";          
             yield return new WaitForEndOfFrame();
         }

@@ -23,9 +23,9 @@ public class OtherSetting : MonoBehaviour
 
         // A key that was never stored reads as empty, not "True", so every toggle starts off on a
         // first run.
-        hitSetting.isOn = PlayerPrefs.GetString("HitSetting") == bool.TrueString ? true : false;
-        musicSetting.isOn = PlayerPrefs.GetString("MusicSetting") == bool.TrueString ? true : false;
-        musicSound.isOn = PlayerPrefs.GetString("MusicSound") == bool.TrueString ? true : false;
+        hitSetting.isOn = PlayerPrefs.GetString("HitSetting") == bool.TrueString;
+        musicSetting.isOn = PlayerPrefs.GetString("MusicSetting") == bool.TrueString;
+        musicSound.isOn = PlayerPrefs.GetString("MusicSound") == bool.TrueString;
 
         // Calls the handlers once by hand, because setting isOn to its current value does not
         // raise onValueChanged.
@@ -47,7 +47,7 @@ public class OtherSetting : MonoBehaviour
 
     void MusicSetting(bool state)
     {
-        musicSetting.isOn = musicSetting.isOn;
+        musicSetting.isOn = state;
         PlayerPrefs.SetString("MusicSetting", musicSetting.isOn.ToString());
         // A checked toggle mutes the music; the toggle means "mute" rather than "play".
         UIManager.manager.GetComponent<AudioSource>().mute = musicSetting.isOn;
@@ -55,7 +55,7 @@ public class OtherSetting : MonoBehaviour
 
     void MusicSound(bool state)
     {
-        musicSound.isOn = musicSound.isOn;
+        musicSound.isOn = state;
         PlayerPrefs.SetString("MusicSound", musicSound.isOn.ToString());
         // Sound effects come from the main camera's AudioSource, separate from the music source.
         Camera.main.GetComponent<AudioSource>().mute = musicSound.isOn;

@@ -19,7 +19,7 @@ public class ProductTower
     public string bag = string.Empty;
     public string organdoor = "09993318*";
     public string playerdata;
-    public string authorIntroduce = string.Format("魔塔是一款结合了RPG与益智玩法的经典游戏，传统的魔塔只需要移动即可游戏，后来加入了魔法、挖墙等设定，产生了很多变种，更有着太多太多的自制版本，而这款则宛若繁星的其中一个，有一定难度，对魔塔有兴趣的朋友可以一试。");
+    public string authorIntroduce = "魔塔是一款结合了RPG与益智玩法的经典游戏，传统的魔塔只需要移动即可游戏，后来加入了魔法、挖墙等设定，产生了很多变种，更有着太多太多的自制版本，而这款则宛若繁星的其中一个，有一定难度，对魔塔有兴趣的朋友可以一试。";
     public string map;
     public bool finish;
 }

@@ -36,11 +36,11 @@ public class RegisterButton : MonoBehaviour
         }
         if (name.Length >= 1 && name.Length <= 7)
         {
-            UIManager.manager.player.ChangeHeadImage("" + UIManager.manager.canvas.Find("SelectNickname/Image/Head/Image").GetComponent<Image>().sprite.name);
+            UIManager.manager.player.ChangeHeadImage(UIManager.manager.canvas.Find("SelectNickname/Image/Head/Image").GetComponent<Image>().sprite.name);
             UIManager.manager.player.ChangeNickName(name);
             UIManager.manager.UpdateUser(SaveType.None, null);
             PlayerPrefs.SetString("ChangeNickName", name);
-            PlayerPrefs.SetString("ChangeHeadImage", "" + UIManager.manager.canvas.Find("SelectNickname/Image/Head/Image").GetComponent<Image>().sprite.name);
+            PlayerPrefs.SetString("ChangeHeadImage", UIManager.manager.canvas.Find("SelectNickname/Image/Head/Image").GetComponent<Image>().sprite.name);
             UIManager.manager.ShowUITip("更换成功");
             ExitSelectNickname();
         }
