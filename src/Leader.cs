@@ -9,15 +9,15 @@ public class Leader : MonoBehaviour
     {
         FileStream fs = new FileStream(path, FileMode.OpenOrCreate);
         StreamReader sr = new StreamReader(fs);
-        string yue = sr.ReadLine();
-        while (yue != null)
+        string line = sr.ReadLine();
+        while (line != null)
         {
-            if (yue == s)
+            if (line == s)
             {
                 sr.Close();
                 return;
             }
-            yue = sr.ReadLine();
+            line = sr.ReadLine();
         }
         sr.Close();
         StreamWriter sw = new StreamWriter(path, true);

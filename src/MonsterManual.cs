@@ -31,7 +31,7 @@ public class MonsterManual : MonoBehaviour
         monsters = monster_single.OrderBy(t => t.identity.id).ToList();
 
         //实例化组件并赋值
-        GameObject gameObject = null;
+        GameObject row = null;
         Monster monster;
         Transform trans = transform.Find("Scroll View/Viewport/Content");
         int count = trans.childCount;
@@ -41,16 +41,16 @@ public class MonsterManual : MonoBehaviour
             monster = monsters[i];
             if (i >= count)
             {
-                gameObject = Instantiate(item, trans);
+                row = Instantiate(item, trans);
             }
             else
             {
-                gameObject = trans.GetChild(i).gameObject;
+                row = trans.GetChild(i).gameObject;
             }
             // Reactivate reused rows that a shorter earlier list hid.
-            gameObject.gameObject.SetActive(true);
+            row.SetActive(true);
             //名字_生命_攻击_防御_\n_伤害
-            gameObject.transform.GetChild(0).GetComponent<Text>().text = monster.nickName + space
+            row.transform.GetChild(0).GetComponent<Text>().text = monster.nickName + space
                 + " 生命：" + monster.hp + space
                 + " 攻击：" + monster.attack + space
                 + " 防御：" + monster.defence + space + "\n"
@@ -58,7 +58,7 @@ public class MonsterManual : MonoBehaviour
                 + " 经验：" + monster.exp + space
                 + " 伤害：" + monster.GetHit() + space
                 + "特性：" + monster.ch;
-            gameObject.transform.GetChild(1).GetComponent<Image>().sprite = monster.GetComponent<SpriteRenderer>().sprite;
+            row.transform.GetChild(1).GetComponent<Image>().sprite = monster.GetComponent<SpriteRenderer>().sprite;
         }
         // Hide leftover rows from a longer earlier list.
         for (int i = monsters.Count; i < count; i++)
