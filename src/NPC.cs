@@ -339,5 +339,4 @@ public class NPC : MonoBehaviour
         }
     }
     #endregion
-    private static Dictionary<string, int> dq;
 }

@@ -272,8 +272,6 @@
                 case "206":
                     tip = "获得黄钥匙";
                     player.ChangeYellowKey(1);
-                    // The tip reads "used" while the call passes +1; the text and the effect are
-                    // kept exactly as they are.
                     break;
                 case "207":
                     tip = "获得蓝钥匙";
@@ -560,7 +558,6 @@
                     break;
                 case "275":
                     tip = "得到效果宝石，效果+1";
-                    // The method is spelled ChangeEffct and is called as it stands.
                     player.ChangeEffct(1);
                     break;
                 case "276":
