@@ -490,20 +490,20 @@ public class Dialog : MonoBehaviour
         string hp = UIManager.manager.player.GetHP();
         string effect = UIManager.manager.player.GetEffct();
         string exp = UIManager.manager.player.GetEXP();
-        string re = UIManager.manager.dl;
-        if (re == DifficultyLevel.LV1.ToString())
+        string difficulty = UIManager.manager.dl;
+        if (difficulty == DifficultyLevel.LV1.ToString())
         {
             hp = (int.Parse(hp) * 5).ToString();
         }
-        else if (re == DifficultyLevel.LV2.ToString())
+        else if (difficulty == DifficultyLevel.LV2.ToString())
         {
             hp = (int.Parse(hp) * 3).ToString();
         }
-        else if (re == DifficultyLevel.LV3.ToString())
+        else if (difficulty == DifficultyLevel.LV3.ToString())
         {
             hp = (int.Parse(hp) * 2).ToString();
         }
-        else if (re == DifficultyLevel.LV4.ToString())
+        else if (difficulty == DifficultyLevel.LV4.ToString())
         {
             hp = (-(int.Parse(hp) / 2)).ToString();
         }

@@ -19,7 +19,7 @@ public class Enemy
 
     private string MakeMonster()
     {
-        string[] strArray = new string[1];
+        string[] strArray;
         string monsterTemp = string.Empty;//不断叠加的怪物数据，最后存放monsterTemp
         //20_03,秘石,0,50,3,0,0,0,0
 
